@@ -1,0 +1,30 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+[System.Serializable]
+public class Vehicle_Surpass_Detector : MonoBehaviour
+{
+    public GameObject effect;
+    public void OnTriggerEnter(Collider other)
+    {
+        // Scores an overtake only while playing and above speed 80.
+        if (Controller.can_play == true && other.transform.tag == "Player" && !( Player.speed <= 80 ))
+        {
+            GameObject ef = Instantiate(effect);
+            StartCoroutine(Score_Add());
+
+        }
+    }
+
+    /// <summary>
+    /// Adds 100 points half a second after the pass, then removes this detector.
+    /// </summary>
+    IEnumerator Score_Add()
+    {
+        yield return new WaitForSeconds(0.5f);
+        Score_Controller.score += 100;
+        yield return new WaitForSeconds(0.1f);
+        Destroy(this.gameObject);
+    }
+}
