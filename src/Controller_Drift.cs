@@ -51,7 +51,7 @@ public class Controller_Drift : MonoBehaviour
             is_drifting = false;
             // Banks the run into the total, truncated to int. drift is zeroed so it is added only
             // once.
-            Controller_Drift_Total.drift_total = (int)(Controller_Drift_Total.drift_total + drift);
+            drift_total = (int)(drift_total + drift);
             drift = 0;
         }
         GetComponent<Text>().text = drift.ToString("f0");

@@ -49,7 +49,7 @@ public class Player : MonoBehaviour
     public float zRot2;
     public float zRot3;
     public float limit_right = 4.0f;
-    public float limit_left = 4.0f;
+    public float limit_left = -4.0f;
     public float player_object_rotation;
     public bool editor;
     #endregion
