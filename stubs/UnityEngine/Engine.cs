@@ -40,7 +40,7 @@ public static class Engine
                 Call(behaviour, "Start");
             }
         Touch();
-        foreach (MonoBehaviour behaviour in Running().ToList()) Call(behaviour, "Update");
+        foreach (MonoBehaviour behaviour in Running().Where(b => b.started).ToList()) Call(behaviour, "Update");
         foreach (Routine routine in routines.Where(r => r.frame < frame && clock >= r.resume_at - 1e-6).ToList()) Step(routine);
         foreach (GameObject gone in objects.Where(o => o.destroyed).ToList())
         {

@@ -27,7 +27,7 @@ public struct Quaternion
         return about_y * about_x * about_z;
     }
 
-    public Vector3 eulerAngles
+    internal Vector3 eulerAngles
     {
         get
         {

@@ -170,9 +170,9 @@ public class Track_Tests : Scene_Test
         GameObject final = Place(new GameObject("CheckPoint_Final"), 0, 100);
         Rocket rocket = Make_Rocket(-5.9f);
         Run(1.3f);
-        Assert.False(rocket.smoke.activeSelf);
+        Assert.Null(GameObject.Find("Smoke"));
         Run(0.2f);
-        Assert.True(rocket.smoke.activeSelf);
+        Assert.NotNull(GameObject.Find("Smoke"));
         Assert.Equal(-5.9f, rocket.transform.position.z);
         Controller.can_play = true;
         Run(0.5f);
