@@ -33,14 +33,14 @@ public static class Engine
         Time.deltaTime = seconds * Time.timeScale;
         clock += Time.deltaTime;
         List<MonoBehaviour> starting;
-        while ((starting = Running().Where(b => !b.started).ToList()).Count > 0)
+        while ((starting = Running<MonoBehaviour>().Where(b => !b.started).ToList()).Count > 0)
             foreach (MonoBehaviour behaviour in starting)
             {
                 behaviour.started = true;
                 Call(behaviour, "Start");
             }
         Touch();
-        foreach (MonoBehaviour behaviour in Running().Where(b => b.started).ToList()) Call(behaviour, "Update");
+        foreach (MonoBehaviour behaviour in Running<MonoBehaviour>().Where(b => b.started).ToList()) Call(behaviour, "Update");
         foreach (Routine routine in routines.Where(r => r.frame < frame && clock >= r.resume_at - 1e-6).ToList()) Step(routine);
         foreach (GameObject gone in objects.Where(o => o.destroyed).ToList())
         {
@@ -68,8 +68,8 @@ public static class Engine
         Input.acceleration = new Vector3();
     }
 
-    static IEnumerable<MonoBehaviour> Running() =>
-        objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<MonoBehaviour>());
+    /// <summary>The components of type T on the scene's active objects.</summary>
+    static IEnumerable<T> Running<T>() => objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<T>());
 
     /// <summary>Calls a script's method if it has one; an IEnumerator result runs as a coroutine.</summary>
     internal static void Call(MonoBehaviour behaviour, string name, params object[] args)
@@ -116,13 +116,13 @@ public static class Engine
     /// <summary>Sends OnTriggerEnter and OnTriggerExit to both objects when their boxes start or stop overlapping.</summary>
     static void Touch()
     {
-        List<Collider> colliders = objects.Where(o => o.activeInHierarchy).SelectMany(o => o.components.OfType<Collider>()).ToList();
+        List<Collider> colliders = Running<Collider>().ToList();
         HashSet<(Collider, Collider)> now = new();
         for (int i = 0; i < colliders.Count; i++)
             for (int j = i + 1; j < colliders.Count; j++)
                 if (Root(colliders[i]) != Root(colliders[j]) && Overlap(colliders[i], colliders[j])) now.Add((colliders[i], colliders[j]));
         foreach ((Collider a, Collider b) in now.Except(contacts)) Tell("OnTriggerEnter", a, b);
-        foreach ((Collider a, Collider b) in contacts.Except(now).Where(pair => objects.Contains(pair.Item1.gameObject) && objects.Contains(pair.Item2.gameObject)))
+        foreach ((Collider a, Collider b) in contacts.Except(now).Where(pair => !pair.Item1.gameObject.destroyed && !pair.Item2.gameObject.destroyed))
             Tell("OnTriggerExit", a, b);
         contacts = now;
     }
