@@ -97,8 +97,9 @@ public class Player : MonoBehaviour
         if(Controller.can_play == mc)
         {
             // Acceleration follows bands: 10 per second below 80, 6 per second from 80 to 120, and
-            // easing back at 6 per second above speed_max.
-            if(accelerating == mc)
+            // easing back at 6 per second above speed_max. Turbo accelerates whether or not the input
+            // is held.
+            if(accelerating == mc || turbo == mc)
             {
                 if(!turbo)
                 {
@@ -145,12 +146,6 @@ public class Player : MonoBehaviour
                         speed = speed + 6 * Time.deltaTime;
                     }
                 }
-            }
-
-            // Turbo forces accelerating on, so the coasting branch below cannot slow a turbo run.
-            if(turbo == mc)
-            {
-                accelerating = true;
             }
 
             // When coasting, the car sheds 2 per second above 60.

@@ -6,11 +6,13 @@ using UnityEngine;
 public class Vehicle_Surpass_Detector : MonoBehaviour
 {
     public GameObject effect;
+    bool surpassed;
     public void OnTriggerEnter(Collider other)
     {
-        // Scores an overtake only while playing and above speed 80.
-        if (Controller.can_play == true && other.transform.tag == "Player" && !( Player.speed <= 80 ))
+        // Scores an overtake once, only while playing and above speed 80.
+        if (Controller.can_play == true && other.transform.tag == "Player" && !( Player.speed <= 80 ) && !surpassed)
         {
+            surpassed = true;
             GameObject ef = Instantiate(effect);
             StartCoroutine(Score_Add());
 

@@ -133,10 +133,10 @@ public class Driving_Tests : Scene_Test
         Assert.True(buttons.GetComponent<AudioSource>().isPlaying);
         Assert.Equal("Turbo", player.player_object.GetComponent<Animation>().last_played);
         Run(3);
-        Assert.True(Player.turbo && Player.accelerating);
+        Assert.True(Player.turbo);
         Assert.InRange(Player.speed, 130, 130.2);
         Run(1.1f);
-        Assert.False(Player.turbo);
+        Assert.False(Player.turbo || Player.accelerating);
         buttons.Button_Turbo();
         Assert.False(Player.turbo);
     }
