@@ -15,10 +15,9 @@ public class Camera_Point : MonoBehaviour
 
     public virtual void Update ()
     {
-        bool status = true;
         // The camera point moves only after a crash, so the view drifts forward past the stopped
         // car.
-        if(Player.crashed == status)
+        if(Player.crashed)
         {
             Vector3 position = transform.position;
             position.z = transform.position.z + speed * Time.deltaTime;

@@ -76,9 +76,7 @@ public class Player : MonoBehaviour
 
     public virtual void Update ()
     {
-        bool mc = true;
-
-        if(Controller.paused == mc)
+        if(Controller.paused)
         {
             GetComponent<AudioSource>().volume = 0;
         }
@@ -94,12 +92,12 @@ public class Player : MonoBehaviour
         position.z = transform.position.z + speed * Time.deltaTime;
         transform.position = position;
         speed_show = speed;
-        if(Controller.can_play == mc)
+        if(Controller.can_play)
         {
             // Acceleration follows bands: 10 per second below 80, 6 per second from 80 to 120, and
             // easing back at 6 per second above speed_max. Turbo accelerates whether or not the input
             // is held.
-            if(accelerating == mc || turbo == mc)
+            if(accelerating || turbo)
             {
                 if(!turbo)
                 {
@@ -136,7 +134,7 @@ public class Player : MonoBehaviour
 
 
                 // Turbo has no speed_max. Speed climbs 6 per second until it passes 130.
-                if(turbo == mc)
+                if(turbo)
                 {
                     if(speed > 130)
                     {
@@ -163,7 +161,7 @@ public class Player : MonoBehaviour
 
             // Braking is checked after acceleration. Holding both in the low band nets -10 per
             // second, because +10 and -20 both apply.
-            if(braking == mc)
+            if(braking)
             {
                 speed_max = 40;
                 if(speed <= speed_max)
@@ -183,7 +181,7 @@ public class Player : MonoBehaviour
                 speed = 120.0f;
             }
 
-            if(crashed == mc)
+            if(crashed)
             {
                 speed = 0;
             }
@@ -208,7 +206,7 @@ public class Player : MonoBehaviour
             GetComponent<AudioSource>().pitch = 1.39f;
         }
 
-        if(Controller.can_play == mc)
+        if(Controller.can_play)
         {
             float h;
 
@@ -227,7 +225,7 @@ public class Player : MonoBehaviour
             }
 
             // Mouse steering for testing without a device.
-            if(editor == mc)
+            if(editor)
             {
                 position = transform.position;
                 position.x = transform.position.x + Input.GetAxis("Mouse X") * Time.deltaTime * 40.0f;
@@ -266,10 +264,8 @@ public class Player : MonoBehaviour
     #region Methods
     public virtual IEnumerator  Crash ()
     {
-        bool status = true;
-
         // Clearing can_play first makes later hits during the same crash do nothing.
-        if(Controller.can_play == status)
+        if(Controller.can_play)
         {
             Controller.can_play = false;
             crashed = true;

@@ -26,9 +26,7 @@ public class RoadBlock : MonoBehaviour
 
     public IEnumerator  Start ()
     {
-        bool status = true;
-
-        if(center == status)
+        if(center)
         {
             Vector3 position = transform.position;
             position.x = 0;
@@ -40,7 +38,7 @@ public class RoadBlock : MonoBehaviour
         yield return new WaitForSeconds(1);
         // After a one-second delay, moving blocks whose parent is left of -0.09 get their rotation
         // changed.
-        if(move == status)
+        if(move)
         if(!(transform.parent.transform.position.x >= -0.090f))
         {
             Quaternion rotation = transform.parent.transform.rotation;
@@ -51,11 +49,9 @@ public class RoadBlock : MonoBehaviour
 
     public virtual void OnTriggerEnter (Collider other)
     {
-        bool status = true;
-
         // The else below belongs to the shield check. It runs only while play is allowed and the
         // Player is hit.
-        if(Controller.can_play == status && other.transform.tag == "Player")
+        if(Controller.can_play && other.transform.tag == "Player")
         if(!Player.shield)
         {
             // Without a shield, the player crashes and this block stops.
@@ -81,15 +77,15 @@ public class RoadBlock : MonoBehaviour
         }
     }
 
-    public virtual void  Update (){        bool status = true;
-        if(move == status)
+    public virtual void  Update (){
+        if(move)
         transform.parent.transform.Translate(0, 0, speed * Time.deltaTime);
         // A block is removed once its parent is 120 units behind the player. This only happens
         // while playing, so blocks stay after a crash.
-        if(!(transform.parent.transform.position.z >= player.transform.position.z - 120) && Controller.can_play == status)
+        if(!(transform.parent.transform.position.z >= player.transform.position.z - 120) && Controller.can_play)
         Destroy(transform.parent.gameObject);
         // An exploded block rises 10 units per second while its rotation changes.
-        if(exploded == status)
+        if(exploded)
         {
             float rotation_x = transform.parent.transform.localRotation.x + 10 * Time.deltaTime;
             Quaternion rotation = transform.parent.transform.localRotation;

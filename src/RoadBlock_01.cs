@@ -19,9 +19,7 @@ public class RoadBlock_01 : MonoBehaviour
 
     public IEnumerator  Start ()
     {
-        bool status = true;
-
-        if(center == status)
+        if(center)
         {
             Vector3 position = transform.position;
             position.x = 0;
@@ -32,7 +30,7 @@ public class RoadBlock_01 : MonoBehaviour
         player = GameObject.Find("Player");
         yield return new WaitForSeconds(1);
         // After a one-second delay, moving blocks left of x -1 get their rotation changed.
-        if(move == status)
+        if(move)
         if(!(transform.position.x >= -1))
         {
             Quaternion rotation = transform.rotation;
@@ -53,8 +51,8 @@ public class RoadBlock_01 : MonoBehaviour
         Destroy(gameObject);
     }
 
-    public virtual void  Update (){        bool status = true;
-        if(move == status)
+    public virtual void  Update (){
+        if(move)
         transform.Translate(0, 0, 20 * Time.deltaTime);
         // It is removed 40 units behind the player, with no can_play check.
         if(!(transform.position.z >= player.transform.position.z - 40))

@@ -40,11 +40,9 @@ public class RoadBlock_03 : MonoBehaviour
     #region Methods
     public virtual IEnumerator  Slow_Player ()
     {
-        bool status = true;
-
         while(true)
         {
-            if(slow_player == status)
+            if(slow_player)
             if(!(Player.speed <= 80))
             Player.speed -= 8;
             yield return new WaitForSeconds(0.1f);
