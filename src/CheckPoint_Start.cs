@@ -56,8 +56,7 @@ public class CheckPoint_Start : MonoBehaviour
     #region Methods
     public virtual void  Create_CheckPoint_Final ()
     {
-        GameObject final;
-        final = (GameObject) Object.Instantiate(checkpoint_final);
+        Object.Instantiate(checkpoint_final);
         Destroy(gameObject);
     }
     #endregion

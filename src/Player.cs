@@ -271,9 +271,8 @@ public class Player : MonoBehaviour
             crashed = true;
             GetComponent<AudioSource>().Stop();
             speed = 0;
-            GameObject effect_crash_obj;
             // The index is 0 to 3, so effect_crash needs at least four entries.
-            effect_crash_obj = (GameObject) Object.Instantiate(effect_crash[Random.Range(0, 4)]);
+            Object.Instantiate(effect_crash[Random.Range(0, 4)]);
             yield return new WaitForSeconds(1);
             Object.Instantiate(scoretable_restart);
         }

@@ -63,7 +63,7 @@ public class RoadBlock : MonoBehaviour
             // With a shield, the block explodes for 100 points instead of crashing the player.
             exploded = true;
             GameObject explosion;
-            explosion = (GameObject) Object.Instantiate(effect_explosion);
+            explosion = Object.Instantiate(effect_explosion);
             explosion.transform.position = transform.position;
             explosion.transform.parent = transform;
             Score_Controller.score += 100;

@@ -36,9 +36,8 @@ public class Shield_Controller : MonoBehaviour
         {
 
 
-            int y = 0;
             Vector3 size = GetComponent<RectTransform>().localScale;
-            size.y = y;
+            size.y = 0;
             GetComponent<RectTransform>().localScale = size;
 
 

@@ -13,7 +13,7 @@ public class Vehicle_Surpass_Detector : MonoBehaviour
         if (Controller.can_play == true && other.transform.tag == "Player" && !( Player.speed <= 80 ) && !surpassed)
         {
             surpassed = true;
-            GameObject ef = Instantiate(effect);
+            Instantiate(effect);
             StartCoroutine(Score_Add());
 
         }
