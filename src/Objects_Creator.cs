@@ -34,10 +34,9 @@ public class Objects_Creator : MonoBehaviour
     public void Update()
     {
         // The spawner always stays distance_from_player units ahead of the player.
-        float positionz = player.transform.position.z + distance_from_player;
-        Vector3 position = transform.position;
-        position.z = positionz;
-        transform.position = position;
+        Vector3 spawner_position = transform.position;
+        spawner_position.z = player.transform.position.z + distance_from_player;
+        transform.position = spawner_position;
 
         distance_actual = this.transform.position.z;
 
@@ -63,16 +62,14 @@ public class Objects_Creator : MonoBehaviour
             // The integer Range excludes its maximum, so it picks index 0 to object_qty-1.
             // object_qty must not exceed the array length.
             GameObject ob = Instantiate(@object[Random.Range(0, object_qty)]);
-            float positionx = this.transform.position.x;
-            Vector3 floatpositionx = ob.transform.position;
-            floatpositionx.x = positionx;
-            ob.transform.position = floatpositionx;
+            Vector3 object_position = ob.transform.position;
+            object_position.x = this.transform.position.x;
+            ob.transform.position = object_position;
 
             // Places the object 20 units behind the spawner.
-            float positionz = this.transform.position.z - 20;
-            Vector3 floatpositionz = ob.transform.position;
-            floatpositionz.z = positionz;
-            ob.transform.position = floatpositionz;
+            object_position = ob.transform.position;
+            object_position.z = this.transform.position.z - 20;
+            ob.transform.position = object_position;
 
 
             // Picks lane 1 to 6 and moves the spawner's own x. The lane applies to the next
@@ -81,50 +78,44 @@ public class Objects_Creator : MonoBehaviour
 
             if (position == 1)
             {
-                float position2x = position_01;
-                Vector3 positionenemy = transform.position;
-                positionenemy.x = position2x;
-                transform.position = positionenemy;
+                Vector3 spawner_position = transform.position;
+                spawner_position.x = position_01;
+                transform.position = spawner_position;
             }
 
             if (position == 2)
             {
-                float position2x = position_02;
-                Vector3 positionenemy = transform.position;
-                positionenemy.x = position2x;
-                transform.position = positionenemy;
+                Vector3 spawner_position = transform.position;
+                spawner_position.x = position_02;
+                transform.position = spawner_position;
             }
 
             if (position == 3)
             {
-                float position2x = position_03;
-                Vector3 positionenemy = transform.position;
-                positionenemy.x = position2x;
-                transform.position = positionenemy;
+                Vector3 spawner_position = transform.position;
+                spawner_position.x = position_03;
+                transform.position = spawner_position;
             }
 
             if (position == 4)
             {
-                float position2x = position_04;
-                Vector3 positionenemy = transform.position;
-                positionenemy.x = position2x;
-                transform.position = positionenemy;
+                Vector3 spawner_position = transform.position;
+                spawner_position.x = position_04;
+                transform.position = spawner_position;
             }
 
             if (position == 5)
             {
-                float position2x = position_05;
-                Vector3 positionenemy = transform.position;
-                positionenemy.x = position2x;
-                transform.position = positionenemy;
+                Vector3 spawner_position = transform.position;
+                spawner_position.x = position_05;
+                transform.position = spawner_position;
             }
 
             if (position == 6)
             {
-                float position2x = position_06;
-                Vector3 positionenemy = transform.position;
-                positionenemy.x = position2x;
-                transform.position = positionenemy;
+                Vector3 spawner_position = transform.position;
+                spawner_position.x = position_06;
+                transform.position = spawner_position;
             }
 
 
