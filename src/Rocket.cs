@@ -44,8 +44,8 @@ public class Rocket : MonoBehaviour
         if (other.transform.name == "Player" && Controller.can_play == true)
         {
             other.SendMessage("Crash", SendMessageOptions.DontRequireReceiver);
-            GameObject ee = Instantiate(effect_explosion);
-            ee.transform.position = transform.position;
+            GameObject explosion = Instantiate(effect_explosion);
+            explosion.transform.position = transform.position;
             Destroy(this.gameObject);
         }
     }
@@ -58,16 +58,14 @@ public class Rocket : MonoBehaviour
         {
             if (launched == true)
             {
-                float newZ = this.transform.position.z + 120.2f * Time.deltaTime;
-                Vector3 positionz = transform.position;
-                positionz.z = newZ;
-                transform.position = positionz;
+                Vector3 position = transform.position;
+                position.z = this.transform.position.z + 120.2f * Time.deltaTime;
+                transform.position = position;
             }
 
             // Spins the rocket body 1600 degrees per second around its z axis.
-            float newzEuler = rocket_object.transform.eulerAngles.z - 1600 * Time.deltaTime;
             Vector3 euler = rocket_object.transform.eulerAngles;
-            euler.z = newzEuler;
+            euler.z = rocket_object.transform.eulerAngles.z - 1600 * Time.deltaTime;
             rocket_object.transform.eulerAngles = euler;
 
             // yVelocity carries the damping velocity between frames. With smoothTime 0.1, the
@@ -82,9 +80,8 @@ public class Rocket : MonoBehaviour
             // Creeps forward at 5 units per second until it is within 5 units behind the player.
             if (!(transform.position.z >= player.transform.position.z - 5))
             {
-                float positionz = this.transform.position.z + 5 * Time.deltaTime;
                 Vector3 position = transform.position;
-                position.z = positionz;
+                position.z = this.transform.position.z + 5 * Time.deltaTime;
                 transform.position = position;
             }
 
@@ -108,8 +105,8 @@ public class Rocket : MonoBehaviour
         // Explodes on its own once past the final checkpoint.
         if (!(transform.position.z <= checkpoint_final.transform.position.z) && Controller.can_play == true)
         {
-            GameObject ee = Instantiate(effect_explosion);
-            ee.transform.position = transform.position;
+            GameObject explosion = Instantiate(effect_explosion);
+            explosion.transform.position = transform.position;
             Destroy(this.gameObject);
 
         }
