@@ -87,21 +87,17 @@ public class RoadBlock : MonoBehaviour
         // An exploded block rises 10 units per second while its rotation changes.
         if(exploded)
         {
-            float rotation_x = transform.parent.transform.localRotation.x + 10 * Time.deltaTime;
             Quaternion rotation = transform.parent.transform.localRotation;
-            rotation.x = rotation_x;
+            rotation.x = transform.parent.transform.localRotation.x + 10 * Time.deltaTime;
             transform.parent.transform.localRotation = rotation;
-            float rotation_y = transform.parent.transform.localRotation.y + 10 * Time.deltaTime;
             rotation = transform.parent.transform.localRotation;
-            rotation.y = rotation_y;
+            rotation.y = transform.parent.transform.localRotation.y + 10 * Time.deltaTime;
             transform.parent.transform.localRotation = rotation;
-            float rotation_z = transform.parent.transform.localRotation.z + 10 * Time.deltaTime;
             rotation = transform.parent.transform.localRotation;
-            rotation.z = rotation_z;
+            rotation.z = transform.parent.transform.localRotation.z + 10 * Time.deltaTime;
             transform.parent.transform.localRotation = rotation;
-            float position_y = transform.parent.transform.position.y + 10 * Time.deltaTime;
             Vector3 position = transform.parent.transform.position;
-            position.y = position_y;
+            position.y = transform.parent.transform.position.y + 10 * Time.deltaTime;
             transform.parent.transform.position = position;
         }
     }

@@ -25,9 +25,8 @@ public class Shield_Controller : MonoBehaviour
         {
             // Shrinks 0.07 per second while playing. From a scale of 1 this needs about 14.3 s to
             // reach zero, longer than the 12 s timer.
-            float y = GetComponent<RectTransform>().localScale.y - 0.07f * Time.deltaTime;
             Vector3 size = GetComponent<RectTransform>().localScale;
-            size.y = y;
+            size.y = GetComponent<RectTransform>().localScale.y - 0.07f * Time.deltaTime;
             GetComponent<RectTransform>().localScale = size;
         }
 
